@@ -17,4 +17,10 @@ public partial class MouseClickPlaneScript : MonoBehaviour
 		if(Input.GetButton("Fire1"))
 			CheckInput();
 	}
+	
+	public virtual void CheckInput()
+	{
+		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		rayHasHitMe = collider.Raycast(ray, out hit, 1000);
+	}
 }
