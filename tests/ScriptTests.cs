@@ -177,7 +177,7 @@ public class ScriptTests
 		Assert.Equal(new[] { "Score: 7", "Controls:", "WASD keys to move around", "Shoot using the mouse" }, GUI.labels);
 		hud.SendMessage("ShowLoserMessage");
 		Assert.Same(defeated, hud.GetComponent<AudioSource>().clip);
-		Frames(5, 1);
+		Frames(4, 1);
 		Assert.Contains("You were defeated!!!", GUI.labels);
 		Frames(1, 1);
 		Assert.DoesNotContain("You were defeated!!!", GUI.labels);

@@ -11,7 +11,9 @@ public class HUDScript_Bririnia : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		
+		// Counts down once a frame; OnGUI runs several times a frame.
+		if(showLoserMessage > 0)
+			showLoserMessage -= Time.deltaTime;
 	}
 	
 	public virtual void Awake()
@@ -37,9 +39,6 @@ public class HUDScript_Bririnia : MonoBehaviour
 		GUI.Label(new Rect(10, 40, 150, 20), "Shoot using the mouse");
 		if(showLoserMessage > 0)
 		{
-			// Counts down only while OnGUI runs, which can be several times per frame, so the
-			// message fades sooner than 5 seconds.
-			showLoserMessage -= Time.deltaTime;
 			GUI.Label(new Rect(150, 200, 300, 100), "You were defeated!!!", LargeTextStyle);
 			
 		}

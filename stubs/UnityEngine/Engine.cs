@@ -50,10 +50,14 @@ namespace UnityEngine
 					coroutines.Remove((behaviour, routine));
 			Triggers();
 			Mouse();
-			GUI.labels.Clear();
-			foreach(MonoBehaviour behaviour in Behaviours())
-				if(behaviour.started)
-					Send(behaviour, "OnGUI", null);
+			// OnGUI runs once for the layout event and once for the repaint; the labels are the repaint's.
+			for(int guiEvent = 0; guiEvent < 2; guiEvent++)
+			{
+				GUI.labels.Clear();
+				foreach(MonoBehaviour behaviour in Behaviours())
+					if(behaviour.started)
+						Send(behaviour, "OnGUI", null);
+			}
 			foreach(GameObject gone in doomed)
 			{
 				scene.Remove(gone);
