@@ -28,10 +28,9 @@ public class Enemy : MonoBehaviour
 		// Overrides the 10000 field default; health always starts at maxHealth.
 		health = maxHealth;
 		myTarget = GameObject.FindWithTag("Player");		
-		float newZ = 0;
 		Vector3 zPosFixed = transform.position;
 		// Pins enemies to the z=0 plane so chasing stays two-dimensional.
-		zPosFixed.z = newZ;
+		zPosFixed.z = 0;
 		transform.position = zPosFixed;
 	}
 	
@@ -77,12 +76,10 @@ public class Enemy : MonoBehaviour
 	
 	public virtual void OnDeath(bool playDeathSound)
 	{
-		GameObject newDeathObject = null;
-		
 		GameObject player = GameObject.FindWithTag("Player");
 		// deathSquib must be assigned and must have a SetSoundEnabled receiver, or SendMessage
 		// logs an error.
-		newDeathObject = (GameObject) Instantiate(deathSquib, transform.position, transform.rotation);
+		GameObject newDeathObject = (GameObject) Instantiate(deathSquib, transform.position, transform.rotation);
 		newDeathObject.SendMessage("SetSoundEnabled", playDeathSound);
 			
 		// Tells the spawner to free a slot; without this its child count never drops.

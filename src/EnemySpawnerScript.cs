@@ -51,11 +51,10 @@ public class EnemySpawnerScript : MonoBehaviour
 		// top of the player or far off screen.
 		if(playerDist.magnitude > tooCloseDeactivationDist && playerDist.magnitude < tooFarDeactivationDist)
 		{
-			GameObject newChildObject = null;
 			// Offsets are 0..maxSpawnDistance on x and y only, so children appear up and to the
 			// right of the spawner.
 			Vector3 spawnVector = new Vector3(Random.value * maxSpawnDistance, Random.value * maxSpawnDistance, 0);
-			newChildObject = (GameObject) Instantiate(enemyToSpawn, transform.position + spawnVector, transform.rotation);
+			GameObject newChildObject = (GameObject) Instantiate(enemyToSpawn, transform.position + spawnVector, transform.rotation);
 			newChildObject.SendMessage("SetTarget");
 			newChildObject.SendMessage("SetSpawner", gameObject);
 			

@@ -16,15 +16,13 @@ public class HandRB : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		bool keepRotating = true;
 		mouse_X = Input.GetAxis("Mouse X");
 
 		rotate_X = transform.localEulerAngles.x;
 		rotate_Y = transform.localEulerAngles.y;
 		rotate_Z = transform.localEulerAngles.z;
 	
-		// Same as testing the button is held.
-		if(Input.GetMouseButton (0) == keepRotating)
+		if(Input.GetMouseButton (0))
 		{
 			// Rotation happens only while the drag began on this object's collider, set by
 			// OnMouseDown.

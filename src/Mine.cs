@@ -37,8 +37,7 @@ public class Mine : MonoBehaviour
 	
 	public virtual void Explode()
 	{
-		GameObject newObject=null;
-		newObject = (GameObject) Instantiate(deathSquib, transform.position, transform.rotation);
+		Instantiate(deathSquib, transform.position, transform.rotation);
 		// Explode can run twice in one frame if both checks hit; Destroy only takes effect at
 		// frame end.
 		Destroy(gameObject);

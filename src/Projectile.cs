@@ -43,7 +43,7 @@ public class Projectile : MonoBehaviour
 		g_aimVec = targetVec - transform.position;
 		g_aimVec.Normalize();
 		g_aimVec *= g_firingSpeed;
-		transform.LookAt(targetVec, new Vector3(0, 1, 0));		
+		transform.LookAt(targetVec, Vector3.up);		
 		// Tilts 90 degrees so the model's up axis points along the flight path.
 		transform.Rotate(new Vector3(90, 0, 0), Space.Self);
 	}
@@ -60,8 +60,7 @@ public class Projectile : MonoBehaviour
 			}
 			else
 			{
-				GameObject newObject=null;
-				newObject = (GameObject) Instantiate(g_deathSquib, transform.position, transform.rotation);
+				Instantiate(g_deathSquib, transform.position, transform.rotation);
 				
 			}
 			Destroy(gameObject);	
