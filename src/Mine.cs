@@ -30,9 +30,9 @@ public class Mine : MonoBehaviour
 			Explode();
 	}
 	
-	public virtual void SetOwner(GameObject @object)
+	public virtual void SetOwner(GameObject owner)
 	{
-		myOwner = @object;
+		myOwner = owner;
 	}
 	
 	public virtual void Explode()

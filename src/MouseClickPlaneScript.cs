@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class MouseClickPlaneScript : MonoBehaviour
+public class MouseClickPlaneScript : MonoBehaviour
 {
 	public Ray ray;
 	public RaycastHit hit;

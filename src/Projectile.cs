@@ -32,9 +32,9 @@ public class Projectile : MonoBehaviour
 		
 	}
 	
-	public virtual void SetOwner(GameObject @object)
+	public virtual void SetOwner(GameObject owner)
 	{
-		g_myOwner = @object;
+		g_myOwner = owner;
 	}
 	
 	public virtual void SetAimVec(Vector3 targetVec)
